@@ -5,7 +5,6 @@ using System.Xml;
 using StedySoft.SenseSDK;
 using StedySoft.SenseSDK.DrawingCE;
 using StedySoft.SenseSDK.DrawingCE.SenseAPIs;
-using StedySoft.SenseSDK.RadialMenu;
 
 namespace Mwunderground
 {
@@ -164,5 +163,29 @@ namespace Mwunderground
         public string message;
         public PhenomenaType phenomenaType;
         public SignificanceType significanceType;
+    }
+
+    enum AlertType
+    {
+        UNKNOWN,
+        HUR, TOR, TOW, WRN, SEW, WIN, FLO, WAT, WND, SVR, HEA, FOG, SPE, FIR, VOL, HWW, REC, REP, PUB
+    }
+
+    /// <summary>
+    /// NWS VTEC phenomenon codes.
+    /// </summary>
+    enum PhenomenaType
+    {
+        UNKNOWN,
+        TO, SV, FF, FA, FL, WS, BZ, WW, HT, EH, FG, WI, HW, FW, HU, TR
+    }
+
+    /// <summary>
+    /// NWS VTEC significance letters.
+    /// </summary>
+    enum SignificanceType
+    {
+        UNKNOWN,
+        W, A, Y, S, F, O, N
     }
 }

@@ -148,7 +148,7 @@ namespace Mwunderground
             catch
             {
                 //display message and let program continue;
-                SenseAPIs.SenseMessageBox.Show("Cannot retrieve Forecast Data. Please check connection to the internet.", "Error", SenseMessageBoxButtons.OK);
+                StedySoft.SenseSDK.DrawingCE.SenseAPIs.SenseMessageBox.Show("Cannot retrieve Forecast Data. Please check connection to the internet.", "Error", SenseMessageBoxButtons.OK);
             }
         }
 

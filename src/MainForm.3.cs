@@ -9,7 +9,6 @@ using StedySoft.SenseSDK;
 using StedySoft.SenseSDK.DrawingCE;
 using StedySoft.SenseSDK.DrawingCE.SenseAPIs;
 using Mwunderground.Properties;
-using OpenNETCF.Media;
 using OpenNETCF;
 
 namespace Mwunderground

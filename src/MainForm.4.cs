@@ -9,8 +9,6 @@ using System.Runtime.InteropServices;
 using StedySoft.SenseSDK;
 using StedySoft.SenseSDK.DrawingCE.SenseAPIs;
 using StedySoft.SenseSDK.DrawingCE;
-using OpenNETCF.Threading;
-using OpenNETCF.ComponentModel;
 using OpenNETCF;
 
 //Location stuff

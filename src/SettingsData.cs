@@ -109,9 +109,9 @@ namespace Mwunderground
             get
             {
                 string location = "";
-                // The station is used only when it is ICAO. A PWS ID falls through to GPS or the
-                // typed place.
-                if (!useDefaultLocStation && stationType == StationType.ICAO) location = station;
+                // The station is used only when it is an airport. A PWS ID falls through to GPS or
+                // the typed place.
+                if (!useDefaultLocStation && stationType == StationType.AIRPORT) location = station;
                 else if (useGPS) location = gpsLocation;
                 else location = typedLocation;
 
@@ -323,5 +323,13 @@ namespace Mwunderground
                 settings.Close();
             }
         }
+    }
+
+    enum StartPanel
+    {
+        Current,
+        Forecast,
+        Radar,
+        Settings
     }
 }
