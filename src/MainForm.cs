@@ -215,7 +215,9 @@ namespace Mwunderground
 
         private void logoImage_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(settingsData.urlOnlineForecast);
+            // The system's browser is reached through xdg-open: Mono's shell execute finds it but
+            // does not start it.
+            System.Diagnostics.Process.Start("xdg-open", "\"" + settingsData.urlOnlineForecast + "\"");
         }
 
         private void MainForm_Closing(object sender, CancelEventArgs e)

@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using StedySoft.SenseSDK;
+using StedySoft.SenseSDK.DrawingCE;
+using StedySoft.SenseSDK.DrawingCE.SenseAPIs;
 using Xunit;
 
 // The tests share the registry, the weather service and the display.
@@ -67,6 +71,121 @@ namespace Mwunderground.Tests
             SettingsData settings = new SettingsData();
             change(settings);
             settings.saveData();
+        }
+    
+        /// <summary>A tap on an item of the list, as the list itself takes it.</summary>
+        public static void Tap(SenseListControl list, SenseListControl.ISenseListItem item)
+        {
+            Rectangle rect = item.ClientRectangle;
+            MouseEventArgs args = new MouseEventArgs(MouseButtons.Left, 1, rect.Left + rect.Width / 2, rect.Top + rect.Height / 2, 0);
+            Invoke(list, "OnMouseDown", args);
+            Invoke(list, "OnMouseUp", args);
+            Application.DoEvents();
+        }
+
+        public static void Invoke(Control control, string method, params object[] args)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
+        }
+
+        /// <summary>The items of the list's top level.</summary>
+        public static List<SensePanelItem> Items(MainForm form)
+        {
+            return Get<List<SensePanelItem>>(Get<SenseListControl>(form, "senseListCtrl"), "items");
+        }
+
+        public static SensePanelItem Item(MainForm form, string name)
+        {
+            return Items(form).First(item => item.Name == name);
+        }
+    }
+
+    /// <summary>
+    /// Mono's browser has no engine here and keeps no address: this stands between the browser
+    /// and its engine and keeps each address that the browser is told to go to.
+    /// </summary>
+    class BrowserAddresses : System.Runtime.Remoting.Proxies.RealProxy
+    {
+        public readonly List<string> Seen;
+        private readonly object target;
+
+        public BrowserAddresses(WebBrowser browser)
+            : this(typeof(WebBrowserBase).GetField("webHost", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser), "IWebBrowser", new List<string>())
+        {
+            typeof(WebBrowserBase).GetField("webHost", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browser, GetTransparentProxy());
+        }
+
+        private BrowserAddresses(object target, string type, List<string> seen)
+            : base(target.GetType().GetInterface(type))
+        {
+            this.target = target;
+            Seen = seen;
+        }
+
+        public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage message)
+        {
+            System.Runtime.Remoting.Messaging.IMethodCallMessage call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)message;
+            object result = null;
+            if (call.MethodName == "Go")
+                Seen.Add(call.GetArg(0).ToString());
+            else
+                result = call.MethodBase.Invoke(target, call.Args);
+            if (call.MethodName == "get_Navigation")
+                result = new BrowserAddresses(result, "INavigation", Seen).GetTransparentProxy();
+            return new System.Runtime.Remoting.Messaging.ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+        }
+    }
+
+    /// <summary>
+    /// Answers every modal dialog that the program opens while it lives: a message box by its
+    /// button, an alert or about page by a tap once it is drawn. Seen keeps what each said.
+    /// </summary>
+    class Dialogs : IDisposable
+    {
+        public readonly List<string> Seen = new List<string>();
+        public Action<string> BeforeAnswer = text => { };
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        private readonly HashSet<Form> drawn = new HashSet<Form>();
+
+        public Dialogs()
+        {
+            timer.Interval = 250;
+            timer.Tick += Answer;
+            timer.Start();
+        }
+
+        public int Pages
+        {
+            get { return Seen.Count(text => text == "page"); }
+        }
+
+        private void Answer(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form is SenseMessageBoxForm && form.Visible)
+                {
+                    string text = form.Controls["messageLabel"].Text;
+                    Seen.Add(text);
+                    BeforeAnswer(text);
+                    form.Controls.OfType<Button>().First().PerformClick();
+                }
+                else if (form is ITranslucentForm && form.Visible)
+                {
+                    // A page is tapped on the tick after the one that found it, once drawn.
+                    if (drawn.Add(form))
+                        continue;
+                    Seen.Add("page");
+                    // Out of the tick: on Mono a modal page opened inside a tick stops the timer.
+                    Form page = form;
+                    page.BeginInvoke(new Action(() => Support.Invoke(page, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0))));
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
         }
     }
 }
