@@ -48,5 +48,17 @@ namespace Mwunderground.Tests
             Assert.Equal(Color.Red.ToArgb(), MainForm.RotateImage(arrow, RotationAngle.CounterClockwise).GetPixel(0, 2).ToArgb());
             Assert.Equal(Color.Red.ToArgb(), arrow.GetPixel(0, 0).ToArgb());
         }
+    
+        [Fact]
+        public void AFailedLookupSaysSoAndLeavesAnEmptyList()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            {
+                LocationData lookup = new LocationData("http://127.0.0.1:1/auto/wui/geo/GeoLookupXML/index.xml?query=Athens");
+                Assert.False(lookup.isInitialized);
+                Assert.Empty(lookup.locations);
+                Assert.Equal(new[] { "Cannot retrieve Location Data. Please check connection to the internet." }, dialogs.Seen);
+            }
+        }
     }
 }
