@@ -2,7 +2,7 @@
 // written for this port from its callers in src/ (MainForm.cs, MainForm.4.cs). No device is
 // read. Open() takes the position from the environment variable MWUNDERGROUND_GPS ("lat,lon",
 // invariant culture); a second later, on a worker thread, DeviceStateChanged is raised once and
-// then, if the variable held a position, LocationChanged with it twice, a second apart. Without
+// then, if the variable held a position, LocationChanged with it once. Without
 // the variable there is never a fix. Nothing is raised after Close().
 using System;
 using System.Threading;
@@ -120,17 +120,10 @@ namespace Microsoft.WindowsMobile.Samples.Location
             {
                 return;
             }
-            for (int i = 0; i < 2; i++)
+            LocationChangedEventHandler locationHandler = LocationChanged;
+            if (locationHandler != null && !stop.WaitOne(0))
             {
-                if (stop.WaitOne(i == 0 ? 0 : 1000))
-                {
-                    return;
-                }
-                LocationChangedEventHandler locationHandler = LocationChanged;
-                if (locationHandler != null && !stop.WaitOne(0))
-                {
-                    locationHandler(this, new LocationChangedEventArgs(position));
-                }
+                locationHandler(this, new LocationChangedEventArgs(position));
             }
         }
     }
