@@ -12,11 +12,11 @@ namespace Mwunderground
     {
         public static bool CheckValueString(string value)
         {
-            if (value == null || value.Trim() == "")
+            if (value == null)
                 return false;
 
             string trimmed = value.Trim();
-            if (trimmed == "N/A" || trimmed == "NA")
+            if (trimmed == "" || trimmed == "N/A" || trimmed == "NA")
                 return false;
 
             double number;

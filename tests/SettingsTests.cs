@@ -12,10 +12,7 @@ namespace Mwunderground.Tests
         static MainForm FirstStart()
         {
             Support.ClearRegistry();
-            MainForm form = new MainForm();
-            form.Show();
-            Support.Pump(() => form.Visible);
-            return form;
+            return Support.Start();
         }
 
         static void Tap(MainForm form, string item)
@@ -88,10 +85,8 @@ namespace Mwunderground.Tests
                     Tap(form, "itmMoreStartScreen");
                     Assert.Contains("Radar screen", Support.Get<SensePanelMoreItem>(form, "itmMoreStartScreen").Children.Select(item => item.PrimaryText));
                 }
-                using (MainForm form = new MainForm())
+                using (MainForm form = Support.Start())
                 {
-                    form.Show();
-                    Support.Pump(() => form.Visible);
                     Assert.True(Support.Get<Panel>(form, "forecastPanel").Visible);
                     Assert.Equal("San Francisco, CA", Support.Text(form, "currentLocationLabel"));
                 }
@@ -137,9 +132,7 @@ namespace Mwunderground.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 Support.Save(settings => { settings.typedLocation = "Athens"; settings.showAlerts = false; });
-                MainForm form = new MainForm();
-                form.Show();
-                Support.Pump(() => form.Visible);
+                MainForm form = Support.Start();
                 Support.Click(Support.Get<Control>(form, "settingsButton"));
                 SensePanelMoreItem station = Support.Get<SensePanelMoreItem>(form, "itmMoreStation");
                 Assert.False(station.Visible);
@@ -232,10 +225,8 @@ namespace Mwunderground.Tests
                     Assert.Equal("37.77500916,-122.41825867", Settings(form).gpsLocation);
                 }
                 Assert.False(SettingsData.CheckFirstTimeRun());
-                using (MainForm form = new MainForm())
+                using (MainForm form = Support.Start())
                 {
-                    form.Show();
-                    Support.Pump(() => form.Visible);
                     Assert.True(Support.Get<Panel>(form, "currentPanel").Visible);
                     Assert.Equal("San Francisco, CA", Support.Text(form, "currentLocationLabel"));
                     Assert.False(Settings(form).showAlerts);

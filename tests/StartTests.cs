@@ -13,9 +13,7 @@ namespace Mwunderground.Tests
             Support.ClearRegistry();
             using (Dialogs dialogs = new Dialogs())
             {
-                MainForm form = new MainForm();
-                form.Show();
-                Support.Pump(() => form.Visible);
+                MainForm form = Support.Start();
 
                 Assert.True(Support.Get<Panel>(form, "settingsPanel").Visible);
                 Assert.False(Support.Get<Panel>(form, "currentPanel").Visible);

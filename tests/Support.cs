@@ -57,6 +57,15 @@ namespace Mwunderground.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Starts the program as Program does and waits until its window shows.</summary>
+        public static MainForm Start()
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            Pump(() => form.Visible);
+            return form;
+        }
+
         /// <summary>Removes the saved settings and the lock-screen program's key.</summary>
         public static void ClearRegistry()
         {

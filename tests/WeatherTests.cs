@@ -24,14 +24,6 @@ namespace Mwunderground.Tests
             });
         }
 
-        static MainForm Start(Dialogs dialogs)
-        {
-            MainForm form = new MainForm();
-            form.Show();
-            Support.Pump(() => form.Visible);
-            return form;
-        }
-
         [Fact]
         public void CurrentPanelShowsTheSavedPlaceInTheUnitsSet()
         {
@@ -40,7 +32,7 @@ namespace Mwunderground.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 SaveSanFrancisco(true, false, StartPanel.Current);
-                using (MainForm form = Start(dialogs))
+                using (MainForm form = Support.Start())
                 {
                     Assert.True(Support.Get<Panel>(form, "currentPanel").Visible);
                     Assert.Equal("San Francisco, CA", Support.Text(form, "currentLocationLabel"));
@@ -56,7 +48,7 @@ namespace Mwunderground.Tests
                 }
 
                 SaveSanFrancisco(false, false, StartPanel.Current);
-                using (MainForm form = Start(dialogs))
+                using (MainForm form = Support.Start())
                 {
                     Assert.Equal(new[] { "57°F", "72%", "12 mph", "West", "18 mph", "30.06 in", "48°F", "54°F", "10 mi", "3/16", "0.12 in" },
                         labels.Take(11).Select(label => Support.Text(form, label)));
@@ -73,7 +65,7 @@ namespace Mwunderground.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 SaveSanFrancisco(true, false, StartPanel.Forecast);
-                using (MainForm form = Start(dialogs))
+                using (MainForm form = Support.Start())
                 {
                     Assert.True(Support.Get<Panel>(form, "forecastPanel").Visible);
                     for (int day = 1; day <= 5; day++)
@@ -97,7 +89,7 @@ namespace Mwunderground.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 SaveSanFrancisco(true, false, StartPanel.Current);
-                using (MainForm form = Start(dialogs))
+                using (MainForm form = Support.Start())
                 {
                     BrowserAddresses browser = new BrowserAddresses(Support.Get<WebBrowser>(form, "radarBrowser"));
                     Support.Click(Support.Get<Control>(form, "radarButton"));
@@ -115,7 +107,7 @@ namespace Mwunderground.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 SaveSanFrancisco(true, true, StartPanel.Current);
-                using (MainForm form = Start(dialogs))
+                using (MainForm form = Support.Start())
                 {
                     Support.Pump(() => dialogs.Pages == 1, 5000);
                     Assert.Equal(1, dialogs.Pages);
@@ -125,7 +117,7 @@ namespace Mwunderground.Tests
                 }
 
                 Support.Save(settings => settings.showAlerts = true);
-                using (MainForm form = Start(dialogs))
+                using (MainForm form = Support.Start())
                 {
                     Support.Pump(() => false, 1500);
                     Assert.Equal(2, dialogs.Pages);
@@ -140,11 +132,11 @@ namespace Mwunderground.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 SaveSanFrancisco(true, false, StartPanel.Current);
-                using (MainForm form = Start(dialogs))
+                using (MainForm form = Support.Start())
                     Assert.Null(Registry.CurrentUser.OpenSubKey("Software\\A_C\\S2U2"));
 
                 Registry.CurrentUser.CreateSubKey("Software\\A_C\\S2U2").Close();
-                using (MainForm form = Start(dialogs))
+                using (MainForm form = Support.Start())
                 {
                     string line = (string)Registry.CurrentUser.OpenSubKey("Software\\A_C\\S2U2").GetValue("UserWeather");
                     Assert.Equal("C|" + (Support.Get<bool>(form, "isNight") ? "29" : "30") + "|" + Support.Text(form, "currentHigh") + "/" + Support.Text(form, "currentLow"), line);
@@ -164,7 +156,7 @@ namespace Mwunderground.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 SaveSanFrancisco(true, false, StartPanel.Current);
-                using (MainForm form = Start(dialogs))
+                using (MainForm form = Support.Start())
                 {
                     Support.Click(Support.Get<Control>(form, "logoImage"));
                     Support.Pump(() => new FileInfo(seen).Length > 0, 10000);
@@ -184,7 +176,7 @@ namespace Mwunderground.Tests
                 {
                     SaveSanFrancisco(true, false, StartPanel.Current);
                     dialogs.BeforeAnswer = text => File.WriteAllText("/etc/hosts", hosts);
-                    using (MainForm form = Start(dialogs))
+                    using (MainForm form = Support.Start())
                     {
                         Assert.Equal(new[] { "Internet Connection not detected. Please connect to the internet." }, dialogs.Seen);
                         Assert.Equal("San Francisco, CA", Support.Text(form, "currentLocationLabel"));
