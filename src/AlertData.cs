@@ -78,7 +78,10 @@ namespace Mwunderground
         {
             Alert alerItem = new Alert();
 
-            while (node.Read())
+            // ReadElementContentAsString leaves the reader on the node after the element, which
+            // may be the next element, so the reader only moves on from a node that is not an
+            // element or that no case reads.
+            while (node.NodeType == XmlNodeType.Element || node.Read())
             {
                 switch (node.Name)
                 {
@@ -146,6 +149,10 @@ namespace Mwunderground
                                 alerItem.significanceType = SignificanceType.UNKNOWN;
                             }
                         }
+                        break;
+
+                    default:
+                        node.Read();
                         break;
                 }
             }

@@ -77,9 +77,11 @@ namespace Mwunderground
                     {
                         // Only elements after the opening current_observation tag are parsed. The
                         // inner loop runs to the end of the document, so the outer loop ends right
-                        // after it.
+                        // after it. ReadElementContentAsString leaves the reader on the node after
+                        // the element, which may be the next element, so the reader only moves on
+                        // from a node that is not an element or that no case reads.
                         if (reader.NodeType == XmlNodeType.Element && reader.Name == "current_observation")
-                            while (reader.Read())
+                            while (reader.NodeType == XmlNodeType.Element || reader.Read())
                             {
                                 if (reader.NodeType == XmlNodeType.Element)
                                 {
@@ -207,6 +209,9 @@ namespace Mwunderground
                                         case "display_location":
                                             GetDisplayLocationData(reader.ReadSubtree());
                                             break;
+                                        default:
+                                            reader.Read();
+                                            break;
                                     }
                                 }
                             }
@@ -218,8 +223,8 @@ namespace Mwunderground
         }
 
         /// <summary>
-        /// Token 1 is the day, token 2 the full English month name and token 3 the year. An
-        /// abbreviated month such as "Mar" matches no case and leaves month unchanged. A
+        /// Token 1 is the day, token 2 the English month name, abbreviated as RFC 822 writes it
+        /// or in full, and token 3 the year. Any other month text leaves month unchanged. A
         /// non-numeric day or year makes Convert.ToInt32 throw.
         /// </summary>
         private void ConvertRFC822ToDate()
@@ -231,39 +236,50 @@ namespace Mwunderground
             day = Convert.ToInt32(parsedDate[1]);
             switch (parsedDate[2])
             {
+                case "Jan":
                 case "January":
                     month = 1;
                     break;
+                case "Feb":
                 case "February":
                     month = 2;
                     break;
+                case "Mar":
                 case "March":
                     month = 3;
                     break;
+                case "Apr":
                 case "April":
                     month = 4;
                     break;
                 case "May":
                     month = 5;
                     break;
+                case "Jun":
                 case "June":
                     month = 6;
                     break;
+                case "Jul":
                 case "July":
                     month = 7;
                     break;
+                case "Aug":
                 case "August":
                     month = 8;
                     break;
+                case "Sep":
                 case "September":
                     month = 9;
                     break;
+                case "Oct":
                 case "October":
                     month = 10;
                     break;
+                case "Nov":
                 case "November":
                     month = 11;
                     break;
+                case "Dec":
                 case "December":
                     month = 12;
                     break;

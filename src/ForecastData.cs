@@ -73,8 +73,12 @@ namespace Mwunderground
                         int loopCount = 0;
                         if (reader.NodeType == XmlNodeType.Element && reader.Name == "simpleforecast")
                         {
+                            // ReadElementContentAsString leaves the reader on the node after the
+                            // element, which may be the next element, so here and in the helpers
+                            // below the reader only moves on from a node that is not an element or
+                            // that no case reads.
                             XmlReader subtree = reader.ReadSubtree();
-                            while (subtree.Read())
+                            while (subtree.NodeType == XmlNodeType.Element || subtree.Read())
                             {
                                 switch (subtree.Name)
                                 {
@@ -116,13 +120,16 @@ namespace Mwunderground
                                     case "low":
                                         GetTemp(subtree.ReadSubtree(), ref forecastDays[loopCount].low_c, ref forecastDays[loopCount].low_f);
                                         break;
+                                    default:
+                                        subtree.Read();
+                                        break;
                                 }
                             }
                         }
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "moon_phase")
                         {
                             XmlReader subtree = reader.ReadSubtree();
-                            while (subtree.Read())
+                            while (subtree.NodeType == XmlNodeType.Element || subtree.Read())
                             {
                                 switch (subtree.Name)
                                 {
@@ -137,6 +144,9 @@ namespace Mwunderground
                                         break;
                                     case "sunrise":
                                         sunriseTime = GetTime(subtree.ReadSubtree(), ref sunriseTimeHour, ref sunriseTimeMinute);
+                                        break;
+                                    default:
+                                        subtree.Read();
                                         break;
                                 }
                             }
@@ -160,7 +170,7 @@ namespace Mwunderground
         /// <param name="forecastDay"></param>
         private void GetDate(XmlReader node, ForecastDay forecastDay)
         {
-            while ((node.Read()))
+            while (node.NodeType == XmlNodeType.Element || node.Read())
             {
                 switch (node.Name)
                 {
@@ -196,6 +206,9 @@ namespace Mwunderground
                         // overwrites it and the last one read wins.
                         DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref timeZone);
                         break;
+                    default:
+                        node.Read();
+                        break;
                 }
             }
         }
@@ -208,7 +221,7 @@ namespace Mwunderground
         /// <param name="f"></param>
         private void GetTemp(XmlReader node,  ref int c, ref int f)
         {
-            while ((node.Read()))
+            while (node.NodeType == XmlNodeType.Element || node.Read())
             {
                 switch (node.Name)
                 {
@@ -217,6 +230,9 @@ namespace Mwunderground
                         break;
                     case "celsius":
                         DataUtils.CheckValueIntAndSave(node.ReadElementContentAsString(), ref c);
+                        break;
+                    default:
+                        node.Read();
                         break;
                 }
             }
@@ -236,7 +252,7 @@ namespace Mwunderground
             // below.
             string s;
             bool isAM = true;
-            while ((node.Read()))
+            while (node.NodeType == XmlNodeType.Element || node.Read())
             {
                 switch (node.Name)
                 {
@@ -246,18 +262,22 @@ namespace Mwunderground
                     case "minute":
                         DataUtils.CheckValueIntAndSave(node.ReadElementContentAsString(), ref timeMinute);
                         break;
+                    default:
+                        node.Read();
+                        break;
                 }
             }
             // The hour is read on a 0 to 24 clock. Hours 12 to 23 count as PM, and 24 is kept as
             // AM with midnight in mind.
             if ((int)timeHour / 12 > 0 && timeHour != 24)
                 isAM = false;
-            // Single-digit minutes get a leading zero. For example, hour 19 and minute 7 give
-            // "7:07 PM", and hour 24 with minute 30 gives "0:30 AM".
+            // Single-digit minutes get a leading zero, and hours 0, 12 and 24 show as 12. For
+            // example, hour 19 and minute 7 give "7:07 PM", and hour 24 with minute 30 gives
+            // "12:30 AM".
             if (timeMinute < 10)
-                s = (timeHour % 12) + ":0" + timeMinute;
+                s = (timeHour % 12 == 0 ? 12 : timeHour % 12) + ":0" + timeMinute;
             else
-                s = (timeHour % 12) + ":" + timeMinute;
+                s = (timeHour % 12 == 0 ? 12 : timeHour % 12) + ":" + timeMinute;
 
             if (isAM)
                 s += " AM";

@@ -45,7 +45,10 @@ namespace Mwunderground
             if (type == "INTLCITY")
                 location.type = LocationType.INTLCITY;
 
-            while (node.Read())
+            // ReadElementContentAsString leaves the reader on the node after the element, which
+            // may be the next element, so the reader only moves on from a node that is not an
+            // element or that no case reads.
+            while (node.NodeType == XmlNodeType.Element || node.Read())
             {
                 if (node.NodeType != XmlNodeType.Element)
                     continue;
@@ -87,6 +90,9 @@ namespace Mwunderground
                     case "pws":
                         GetStations(node.ReadSubtree(), StationType.PWS, location.stations);
                         break;
+                    default:
+                        node.Read();
+                        break;
                 }
             }
             return location;
@@ -95,7 +101,7 @@ namespace Mwunderground
         private void GetStations(XmlReader node, StationType type, List<Station> stations)
         {
             Station station = null;
-            while (node.Read())
+            while (node.NodeType == XmlNodeType.Element || node.Read())
             {
                 if (node.NodeType != XmlNodeType.Element)
                     continue;
@@ -106,6 +112,7 @@ namespace Mwunderground
                         station = new Station();
                         station.type = type;
                         stations.Add(station);
+                        node.Read();
                         break;
                     case "icao":
                         DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref station.icao);
@@ -136,6 +143,9 @@ namespace Mwunderground
                         break;
                     case "distance_mi":
                         DataUtils.CheckValueIntAndSave(node.ReadElementContentAsString(), ref station.distance_mi);
+                        break;
+                    default:
+                        node.Read();
                         break;
                 }
             }

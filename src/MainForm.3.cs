@@ -73,6 +73,7 @@ namespace Mwunderground
 				if (!CheckIsConnected())
 				{
 					this.Close();
+					return;
 				}
 				RetrieveAndFillData(StartPanel.Settings);				
 			}

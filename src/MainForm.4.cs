@@ -68,29 +68,28 @@ namespace Mwunderground
                 return moonBitmap;
             }
             //Waning
-            else if ((percentIlluminated < 100) && 
-                    (percentIlluminated > 50) && (ageOfMoon > 15))
+            else if ((percentIlluminated <= 100) && 
+                    (percentIlluminated > 50) && (ageOfMoon >= 15))
             {
                 moonBitmap = global::Mwunderground.Properties.Resources.moon_WANG;
                 moonPhase = "Waning Gibbous";
             }
-            else if ( percentIlluminated == 50 && ageOfMoon > 15)
+            else if ( percentIlluminated == 50 && ageOfMoon >= 15)
             {
                 moonBitmap = global::Mwunderground.Properties.Resources.moon_LQ;
                 moonPhase = "Last Quarter";
             }
             else if ((percentIlluminated < 50 && 
-                            percentIlluminated > 0) || ageOfMoon > 15)
+                            percentIlluminated > 0) || ageOfMoon >= 15)
             {
-                // Because of the ||, any age above 15 that missed the branches above lands here
-                // whatever the percentage; age 20 at 100 percent shows Waning Crescent.
+                // Because of the ||, any age from 15 that missed the branches above lands here,
+                // 0 percent included.
                 moonBitmap = global::Mwunderground.Properties.Resources.moon_WANC;
                 moonPhase = "Waning Crescent";
             }
 
-            // Null comes back when nothing matches, e.g. 0 percent at age 5, 100 percent at age
-            // 10, or age 15 at 70 percent, since waxing needs an age below 15 and waning an age
-            // above 15.
+            // Null comes back when nothing matches, e.g. 0 percent at age 5 or 100 percent at age
+            // 10. Waxing needs an age below 15 and waning an age of 15 or more.
             return moonBitmap;
         }
 
@@ -157,15 +156,21 @@ namespace Mwunderground
                 //Resize to half
                 if (windBitmap != null)
                 {
-                    // Integer halving: a 65 by 65 arrow becomes 32 by 32.
-                    windBitmap = ResizeBitmap(windBitmap, windBitmap.Width / 2, windBitmap.Height / 2);
+                    // Integer halving: a 65 by 65 arrow becomes 32 by 32. The full-size arrow is
+                    // released once copied.
+                    using (Bitmap original = windBitmap)
+                        windBitmap = ResizeBitmap(original, original.Width / 2, original.Height / 2);
                 }
             }
             else
             {
                 windBitmap = GetProperDirectionWindBitmap(currentData.wind_dir);
             }
+            // The arrow of the previous refresh is released once replaced.
+            Image previousWindImage = windImage.Image;
             windImage.Image = windBitmap;
+            if (previousWindImage != null)
+                previousWindImage.Dispose();
             windImage.Refresh();
 
             windDir.Text = currentData.wind_dir;
@@ -329,11 +334,15 @@ namespace Mwunderground
             try
             {
                 weatherBitmap = (Bitmap)Properties.Resources.ResourceManager.GetObject(bitmapName);
+                // GetObject gives null for a name that the resources lack, and a missing night
+                // image then falls back to the plain icon name.
+                if (weatherBitmap == null && isNight)
+                    weatherBitmap = (Bitmap)Properties.Resources.ResourceManager.GetObject(icon);
             }
             catch (System.Resources.MissingManifestResourceException mmre)
             {
-                // A missing night image falls back to the plain icon name; a missing day image
-                // still reaches the caller as an exception.
+                // Without the resources at all, a night image falls back to the plain icon name;
+                // a day image still reaches the caller as an exception.
                 if (isNight)
                 {
                     weatherBitmap = (Bitmap)Properties.Resources.ResourceManager.GetObject(icon);

@@ -12,7 +12,11 @@ namespace Mwunderground
 		static void Main()
 		{
 			// The message loop runs until MainForm closes, and the app exits with it.
-			Application.Run(new MainForm());
+			// A start that finds no connection closes the form in its constructor, so there is
+			// then no loop to run.
+			MainForm form = new MainForm();
+			if (!form.IsDisposed)
+				Application.Run(form);
 		}
 	}
 }

@@ -95,9 +95,9 @@ namespace Mwunderground
 
             // Requires at least one alert. An empty list makes this index throw.
             Alert a = alertData.alerts[alertCount];
-            // Converts LF line breaks to CRLF for drawing. The change is written back into the
-            // Alert object.
-            a.message = a.message.Replace("\n", "\r\n");
+            // Converts LF line breaks to CRLF for drawing, leaving CRLF as it is, so a later pass
+            // adds nothing. The change is written back into the Alert object.
+            a.message = a.message.Replace("\r\n", "\n").Replace("\n", "\r\n");
 
             // Shrink-to-fit loop. Each retry lowers both fonts by 1 pt, from 9/7 down to at most
             // 4/2 after five retries. After that the text is drawn even if it overflows.

@@ -19,6 +19,10 @@ namespace Mwunderground
 			{
 				throw er;
 			}
+			finally
+			{
+				getReader.Close();
+			}
 			return qDoc;
 		}
 	}

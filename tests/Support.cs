@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -97,6 +99,42 @@ namespace Mwunderground.Tests
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
         }
 
+        private static HttpListener listener;
+        private static string reply;
+
+        /// <summary>Answers every request at the returned address with xml, until the next call.</summary>
+        public static string Serve(string xml)
+        {
+            reply = xml;
+            if (listener == null)
+            {
+                listener = new HttpListener();
+                listener.Prefixes.Add("http://localhost:8089/");
+                listener.Start();
+                new Thread(() =>
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        byte[] body = Encoding.UTF8.GetBytes(reply);
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                }) { IsBackground = true }.Start();
+            }
+            return "http://localhost:8089/reply.xml";
+        }
+
+        /// <summary>Every field of a parsed reply, with the lists and objects that it holds, as text.</summary>
+        public static string Fields(object value)
+        {
+            if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum)
+                return Convert.ToString(value);
+            if (value is System.Collections.IEnumerable)
+                return "[" + string.Join(",", ((System.Collections.IEnumerable)value).Cast<object>().Select(Fields)) + "]";
+            return "{" + string.Join(",", value.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(field => field.Name + "=" + Fields(field.GetValue(value)))) + "}";
+        }
+
         /// <summary>The items of the list's top level.</summary>
         public static List<SensePanelItem> Items(MainForm form)
         {
@@ -153,6 +191,8 @@ namespace Mwunderground.Tests
     {
         public readonly List<string> Seen = new List<string>();
         public Action<string> BeforeAnswer = text => { };
+        /// <summary>Closes each message box as its window's close box does, instead of pressing its button.</summary>
+        public bool Dismiss;
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         private readonly HashSet<Form> drawn = new HashSet<Form>();
 
@@ -177,7 +217,10 @@ namespace Mwunderground.Tests
                     string text = form.Controls["messageLabel"].Text;
                     Seen.Add(text);
                     BeforeAnswer(text);
-                    form.Controls.OfType<Button>().First().PerformClick();
+                    if (Dismiss)
+                        form.Close();
+                    else
+                        form.Controls.OfType<Button>().First().PerformClick();
                 }
                 else if (form is ITranslucentForm && form.Visible)
                 {

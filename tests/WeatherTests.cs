@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
+using System.Xml.Linq;
 using Microsoft.Win32;
 using Xunit;
 
@@ -190,10 +191,71 @@ namespace Mwunderground.Tests
         }
 
         [Fact]
+        public void ClosingTheNoConnectionBoxEndsTheStart()
+        {
+            string hosts = File.ReadAllText("/etc/hosts");
+            File.WriteAllText("/etc/hosts", hosts.Replace("127.0.0.1 api.wunderground.com", ""));
+            try
+            {
+                using (Dialogs dialogs = new Dialogs { Dismiss = true })
+                {
+                    SaveSanFrancisco(true, false, StartPanel.Current);
+                    MainForm form = new MainForm();
+                    Assert.True(form.IsDisposed);
+                    Assert.Equal(new[] { "Internet Connection not detected. Please connect to the internet." }, dialogs.Seen);
+                }
+            }
+            finally
+            {
+                File.WriteAllText("/etc/hosts", hosts);
+            }
+        }
+
+        [Fact]
+        public void RepliesWithNothingBetweenElementsAreReadWhole()
+        {
+            string place = "?query=San Francisco, CA";
+            Func<string, object>[] parsers =
+            {
+                url => new CurrentData(url), url => new ForecastData(url), url => new AlertData(url), url => new LocationData(url)
+            };
+            string[] paths = { "/auto/wui/geo/WXCurrentObXML/index.xml?query=KSFO", "/auto/wui/geo/ForecastXML/index.xml" + place,
+                "/auto/wui/geo/AlertsXML/index.xml" + place, "/auto/wui/geo/GeoLookupXML/index.xml" + place };
+            using (new Dialogs())
+            {
+                for (int i = 0; i < parsers.Length; i++)
+                {
+                    XDocument reply = XDocument.Load(Support.Service + paths[i]);
+                    string spaced = Support.Fields(parsers[i](Support.Serve(reply.ToString())));
+                    Assert.Contains("isInitialized=True", spaced);
+                    Assert.Equal(spaced, Support.Fields(parsers[i](Support.Serve(reply.ToString(SaveOptions.DisableFormatting)))));
+                }
+            }
+        }
+
+        [Fact]
+        public void TheLocalTimeTakesRFC822sMonthAbbreviation()
+        {
+            XDocument reply = XDocument.Load(Support.Service + "/auto/wui/geo/WXCurrentObXML/index.xml?query=KSFO");
+            reply.Descendants("local_time_rfc822").Single().Value = "Mon, 14 Dec 2026 10:02:11 -0800";
+            CurrentData current;
+            using (new Dialogs())
+                current = new CurrentData(Support.Serve(reply.ToString()));
+            Assert.Equal(new[] { 14, 12, 2026 }, new[] { current.day, current.month, current.year });
+        }
+
+        [Fact]
         public void GetXMLReturnsTheServiceReply()
         {
             XmlDocument reply = XMLDocRetriever.GetXML(Support.Service + "/auto/wui/geo/WXCurrentObXML/index.xml?query=KSFO");
             Assert.Equal("KSFO", reply.SelectSingleNode("/current_observation/station_id").InnerText);
+
+            // The file read is released: nothing else may hold it open.
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<station_id>KSFO</station_id>");
+            Assert.Equal("KSFO", XMLDocRetriever.GetXML(path).DocumentElement.InnerText);
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+            File.Delete(path);
         }
     }
 }
