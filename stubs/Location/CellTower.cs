@@ -1,8 +1,8 @@
 // Microsoft.WindowsMobile.Samples.Location cell tower lookup: a plain stand-in, written for this
-// port from its caller in src/ (MainForm.4.cs GetTowerLocation). No radio or network is used:
-// GoogleMapsCellService.GetLocation waits a second, then reports the position in the environment
-// variable MWUNDERGROUND_TOWER ("lat,lon", invariant culture), read at call time, or NaN for both
-// coordinates when it is unset or unreadable.
+// port from its caller in src/ (MainForm.ImagesSettingsAndGps.cs GetTowerLocation). No radio or
+// network is used: GoogleMapsCellService.GetLocation waits a second, then reports the position in
+// the environment variable MWUNDERGROUND_TOWER ("lat,lon", invariant culture), read at call time,
+// or NaN for both coordinates when it is unset or unreadable.
 using System.Threading;
 
 namespace Microsoft.WindowsMobile.Samples.Location

@@ -1,9 +1,9 @@
 // Microsoft.WindowsMobile.Samples.Location Gps: a plain stand-in for the phone's GPS receiver,
-// written for this port from its callers in src/ (MainForm.cs, MainForm.4.cs). No device is
-// read. Open() takes the position from the environment variable MWUNDERGROUND_GPS ("lat,lon",
-// invariant culture); a second later, on a worker thread, DeviceStateChanged is raised once and
-// then, if the variable held a position, LocationChanged with it once. Without
-// the variable there is never a fix. Nothing is raised after Close().
+// written for this port from its callers in src/ (MainForm.cs, MainForm.ImagesSettingsAndGps.cs).
+// No device is read. Open() takes the position from the environment variable MWUNDERGROUND_GPS
+// ("lat,lon", invariant culture); a second later, on a worker thread, DeviceStateChanged is raised
+// once and then, if the variable held a position, LocationChanged with it once. Without the
+// variable there is never a fix. Nothing is raised after Close().
 using System;
 using System.Threading;
 

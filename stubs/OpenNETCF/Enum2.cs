@@ -1,5 +1,5 @@
 // OpenNETCF.Enum2: a working replacement, written for this port from its caller in src/
-// (MainForm.3.cs, which walks the values of StartPanel).
+// (MainForm.SearchAndFill.cs, which walks the values of StartPanel).
 using System;
 
 namespace OpenNETCF

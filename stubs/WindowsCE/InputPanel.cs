@@ -1,6 +1,7 @@
 // Microsoft.WindowsCE.Forms.InputPanel: a plain stand-in for the phone's soft keyboard (SIP),
-// written for this port from its callers in src/ (MainForm.2.cs, MainForm.4.cs). No keyboard is
-// shown; while Enabled, VisibleDesktop leaves the bottom third of the working area to it.
+// written for this port from its callers in src/ (MainForm.Layout.cs,
+// MainForm.ImagesSettingsAndGps.cs). No keyboard is shown; while Enabled, VisibleDesktop leaves
+// the bottom third of the working area to it.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,6 +1,6 @@
 // Microsoft.WindowsCE.Forms.SystemSettings: a plain stand-in for the device's settings, written
-// for this port from its caller in src/ (MainForm.3.cs). The orientation is only held here; the
-// enum is System.Windows.Forms.ScreenOrientation, as src/ imports both namespaces.
+// for this port from its caller in src/ (MainForm.SearchAndFill.cs). The orientation is only held
+// here; the enum is System.Windows.Forms.ScreenOrientation, as src/ imports both namespaces.
 using System.Windows.Forms;
 
 namespace Microsoft.WindowsCE.Forms
