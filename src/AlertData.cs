@@ -76,7 +76,7 @@ namespace Mwunderground
         /// </summary>
         private Alert GetAlertItemData(XmlReader node)
         {
-            Alert alerItem = new Alert();
+            Alert alertItem = new Alert();
 
             // ReadElementContentAsString leaves the reader on the node after the element, which
             // may be the next element, so the reader only moves on from a node that is not an
@@ -94,29 +94,29 @@ namespace Mwunderground
                             {
                                 // Parsing ignores case. Text that names no member falls back to
                                 // UNKNOWN instead of dropping the alert.
-                                alerItem.type = (AlertType)Enum.Parse(typeof(AlertType), type, true);
+                                alertItem.type = (AlertType)Enum.Parse(typeof(AlertType), type, true);
                             }
                             catch
                             {
-                                alerItem.type = AlertType.UNKNOWN;
+                                alertItem.type = AlertType.UNKNOWN;
                             }
                         }
                         break;
 
                     case "description":
-                        DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref alerItem.description);
+                        DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref alertItem.description);
                         break;
 
                     case "date":
-                        DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref alerItem.date);
+                        DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref alertItem.date);
                         break;
 
                     case "expires":
-                        DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref alerItem.expires);
+                        DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref alertItem.expires);
                         break;
 
                     case "message":
-                        DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref alerItem.message);
+                        DataUtils.CheckValueStringAndSave(node.ReadElementContentAsString(), ref alertItem.message);
                         break;
                         
                     case "phenomena":
@@ -126,11 +126,11 @@ namespace Mwunderground
                         {
                             try
                             {
-                                alerItem.phenomenaType = (PhenomenaType)Enum.Parse(typeof(PhenomenaType), phenomenaStr, true);
+                                alertItem.phenomenaType = (PhenomenaType)Enum.Parse(typeof(PhenomenaType), phenomenaStr, true);
                             }
                             catch
                             {
-                                alerItem.phenomenaType = PhenomenaType.UNKNOWN;
+                                alertItem.phenomenaType = PhenomenaType.UNKNOWN;
                             }
                         }
                         break;
@@ -142,11 +142,11 @@ namespace Mwunderground
                         {
                             try
                             {
-                                alerItem.significanceType = (SignificanceType)Enum.Parse(typeof(SignificanceType), significanceStr, true);
+                                alertItem.significanceType = (SignificanceType)Enum.Parse(typeof(SignificanceType), significanceStr, true);
                             }
                             catch
                             {
-                                alerItem.significanceType = SignificanceType.UNKNOWN;
+                                alertItem.significanceType = SignificanceType.UNKNOWN;
                             }
                         }
                         break;
@@ -157,7 +157,7 @@ namespace Mwunderground
                 }
             }
 
-            return alerItem;
+            return alertItem;
         }
     }
 

@@ -35,14 +35,14 @@ namespace Mwunderground
 
         public ForecastData(string xmlLocation)
         {
-            HttpWebRequest hRQ = (HttpWebRequest)HttpWebRequest.Create(xmlLocation);
+            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(xmlLocation);
             // The timeout is given in milliseconds.
-            hRQ.Timeout = 60000;   //60 seconds, 60,000 millisaeconds
+            request.Timeout = 60000;   //60 seconds, 60,000 milliseconds
 
             try
             {
-                using (HttpWebResponse hRS = (HttpWebResponse)hRQ.GetResponse())
-                using (XmlReader reader = XmlReader.Create(hRS.GetResponseStream()))
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (XmlReader reader = XmlReader.Create(response.GetResponseStream()))
                 {
                     // The slots are created up front because period numbers index straight into
                     // this list. The capacity is 7 but only six entries exist, so only periods 1
@@ -69,8 +69,8 @@ namespace Mwunderground
                         // Both are reset for each node of the outer reader. Within one
                         // simpleforecast subtree, they carry over from each period to the fields
                         // that follow it.
-                        ForecastDay currentForcastDay = null;
-                        int loopCount = 0;
+                        ForecastDay currentForecastDay = null;
+                        int dayIndex = 0;
                         if (reader.NodeType == XmlNodeType.Element && reader.Name == "simpleforecast")
                         {
                             // ReadElementContentAsString leaves the reader on the node after the
@@ -87,38 +87,37 @@ namespace Mwunderground
                                         // list index, so period 1 fills forecastDays[0]. A period
                                         // above 6 or below 1 falls outside the list and throws,
                                         // and the catch then shows the connection error.
-                                        DataUtils.CheckValueIntAndSave(subtree.ReadElementContentAsString(), ref loopCount);
-                                        //loop counter decrease
-                                        loopCount--;
-                                        currentForcastDay = forecastDays[loopCount];
+                                        DataUtils.CheckValueIntAndSave(subtree.ReadElementContentAsString(), ref dayIndex);
+                                        dayIndex--;
+                                        currentForecastDay = forecastDays[dayIndex];
                                         break;
                                     case "conditions":
                                         // conditions, icon, skyicon and pop go through
-                                        // currentForcastDay, so each day's period must come before
+                                        // currentForecastDay, so each day's period must come before
                                         // them. Until then it is null, and the resulting exception
                                         // ends in the catch.
-                                        DataUtils.CheckValueStringAndSave(subtree.ReadElementContentAsString(), ref currentForcastDay.conditions);
+                                        DataUtils.CheckValueStringAndSave(subtree.ReadElementContentAsString(), ref currentForecastDay.conditions);
                                         break;
                                     case "icon":
-                                        DataUtils.CheckValueStringAndSave(subtree.ReadElementContentAsString(), ref currentForcastDay.icon);
+                                        DataUtils.CheckValueStringAndSave(subtree.ReadElementContentAsString(), ref currentForecastDay.icon);
                                         break;
                                     case "skyicon":
-                                        DataUtils.CheckValueStringAndSave(subtree.ReadElementContentAsString(), ref currentForcastDay.skyicon);
+                                        DataUtils.CheckValueStringAndSave(subtree.ReadElementContentAsString(), ref currentForecastDay.skyicon);
                                         break;
                                     case "pop":
-                                        DataUtils.CheckValueIntAndSave(subtree.ReadElementContentAsString(), ref currentForcastDay.pop);
+                                        DataUtils.CheckValueIntAndSave(subtree.ReadElementContentAsString(), ref currentForecastDay.pop);
                                         break;
                                     case "date":
-                                        // date, high and low index the list by loopCount directly.
-                                        // Before the first period, loopCount is still 0, so they
+                                        // date, high and low index the list by dayIndex directly.
+                                        // Before the first period, dayIndex is still 0, so they
                                         // would land on the first day.
-                                        GetDate(subtree.ReadSubtree(), forecastDays[loopCount]);
+                                        GetDate(subtree.ReadSubtree(), forecastDays[dayIndex]);
                                         break;
                                     case "high":
-                                        GetTemp(subtree.ReadSubtree(), ref forecastDays[loopCount].high_c, ref forecastDays[loopCount].high_f);
+                                        GetTemp(subtree.ReadSubtree(), ref forecastDays[dayIndex].high_c, ref forecastDays[dayIndex].high_f);
                                         break;
                                     case "low":
-                                        GetTemp(subtree.ReadSubtree(), ref forecastDays[loopCount].low_c, ref forecastDays[loopCount].low_f);
+                                        GetTemp(subtree.ReadSubtree(), ref forecastDays[dayIndex].low_c, ref forecastDays[dayIndex].low_f);
                                         break;
                                     default:
                                         subtree.Read();
@@ -239,7 +238,7 @@ namespace Mwunderground
         }
 
         /// <summary>
-        /// gets the time fromt he pallectime
+        /// gets the time from the hour and minute elements
         /// </summary>
         /// <param name="node"></param>
         /// <param name="timeHour"></param>

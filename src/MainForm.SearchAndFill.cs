@@ -666,7 +666,7 @@ namespace Mwunderground
 
 			str += s2u2Format[0];
 
-			s2u2Format[1] = s2u2Format[1].Replace("*NUMBER*", GetSU2UIconNumber());
+			s2u2Format[1] = s2u2Format[1].Replace("*NUMBER*", GetS2U2IconNumber());
 			str += "|" + s2u2Format[1];
 
 			// In the 4-part non-"C" form, the text of parts 2 and 3 is dropped and day 0's high
@@ -777,7 +777,7 @@ namespace Mwunderground
 		/// Maps currentData.icon to the number the lock-screen add-on expects, with separate night
 		/// values for some conditions. Any name not listed, including "unknown", gives "0".
 		/// </summary>
-		private string GetSU2UIconNumber()
+		private string GetS2U2IconNumber()
 		{
 			int number = 0;
 
@@ -939,7 +939,7 @@ namespace Mwunderground
 			sunrise.Text = forecastData.sunriseTime;
 			sunset.Text = forecastData.sunsetTime;
 
-			// GetSU2UIconNumber reads isNight, so this method must run before SaveS2U2Data.
+			// GetS2U2IconNumber reads isNight, so this method must run before SaveS2U2Data.
 			// RetrieveAndFillData keeps that order.
 			isNight = false;
 			// Times are compared as minutes since midnight. With a sunset at 19:45 (1185), 20:00

@@ -36,7 +36,7 @@ namespace Mwunderground
                 dlg.FormBorderStyle = FormBorderStyle.None;
                 dlg.Location = new System.Drawing.Point(0, 0);
                 dlg.MinimizeBox = false;
-                dlg.Name = "SenseAlertBox";
+                dlg.Name = "SenseAboutBox";
                 dlg.WindowState = FormWindowState.Maximized;
                 dlg.ResumeLayout(false);
                 // Handlers are attached to this dialog instance only. It is disposed when Show
@@ -75,8 +75,8 @@ namespace Mwunderground
             // Mwunderground
             using (Font fnt = new Font("Tahoma", 12, FontStyle.Bold))
             {
-                string tilteStr = "Mwunderground";
-                SizeF strSize = g.MeasureString(tilteStr, fnt);
+                string text = "Mwunderground";
+                SizeF strSize = g.MeasureString(text, fnt);
 
                 // Spans the full width less a margin on each side and is one measured line high,
                 // so the text is centered on the screen.
@@ -88,7 +88,7 @@ namespace Mwunderground
                     {
                         format.Alignment = StringAlignment.Center;
                         format.FormatFlags = StringFormatFlags.NoWrap;
-                        g.DrawString(tilteStr, fnt, brush, drawRect, format);
+                        g.DrawString(text, fnt, brush, drawRect, format);
                     }
                 }
 
@@ -98,8 +98,8 @@ namespace Mwunderground
             // Version
             using (Font fnt = new Font("Tahoma", 4, FontStyle.Regular))
             {
-                string tilteStr = "Version: " + Assembly.GetExecutingAssembly().GetName().Version;
-                SizeF strSize = g.MeasureString(tilteStr, fnt);
+                string text = "Version: " + Assembly.GetExecutingAssembly().GetName().Version;
+                SizeF strSize = g.MeasureString(text, fnt);
 
                 // Confined to the right half: it starts at mid-screen and is narrowed by two
                 // margins. With a 240 px screen and a 10 px margin it spans 120 to 220 and centers
@@ -112,7 +112,7 @@ namespace Mwunderground
                     {
                         format.Alignment = StringAlignment.Center;
                         format.FormatFlags = StringFormatFlags.NoWrap;
-                        g.DrawString(tilteStr, fnt, brush, drawRect, format);
+                        g.DrawString(text, fnt, brush, drawRect, format);
                     }
                 }
 
@@ -122,8 +122,8 @@ namespace Mwunderground
             // A Weather Underground application for Windows Mobile
             using (Font fnt = new Font("Tahoma", 6, FontStyle.Bold))
             {
-                string tilteStr = "A Weather Underground application for Windows Mobile";
-                SizeF strSize = g.MeasureString(tilteStr, fnt);
+                string text = "A Weather Underground application for Windows Mobile";
+                SizeF strSize = g.MeasureString(text, fnt);
 
                 Rectangle drawRect = new Rectangle(Resolution.LRMargin, boxVertPos, scWidth - (Resolution.LRMargin * 2), (int)strSize.Height);
 
@@ -132,7 +132,7 @@ namespace Mwunderground
                     using (StringFormat format = new StringFormat())
                     {
                         format.Alignment = StringAlignment.Center;
-                        g.DrawString(tilteStr, fnt, brush, drawRect, format);
+                        g.DrawString(text, fnt, brush, drawRect, format);
                     }
                 }
 
@@ -161,8 +161,8 @@ namespace Mwunderground
             // Author
             using (Font fnt = new Font("Tahoma", 7, FontStyle.Bold))
             {
-                string tilteStr = "Copyright ©2011 Jon Sample";
-                SizeF strSize = g.MeasureString(tilteStr, fnt);
+                string text = "Copyright ©2011 Jon Sample";
+                SizeF strSize = g.MeasureString(text, fnt);
 
                 Rectangle drawRect = new Rectangle(Resolution.LRMargin, boxVertPos, scWidth - (Resolution.LRMargin * 2), (int)strSize.Height);
 
@@ -171,7 +171,7 @@ namespace Mwunderground
                     using (StringFormat format = new StringFormat())
                     {
                         format.Alignment = StringAlignment.Center;
-                        g.DrawString(tilteStr, fnt, brush, drawRect, format);
+                        g.DrawString(text, fnt, brush, drawRect, format);
                     }
                 }
 
@@ -181,8 +181,8 @@ namespace Mwunderground
             // Project URL
             using (Font fnt = new Font("Tahoma", 6, FontStyle.Bold))
             {
-                string tilteStr = "http://projects.example/mwunderground/";
-                SizeF strSize = g.MeasureString(tilteStr, fnt);
+                string text = "http://projects.example/mwunderground/";
+                SizeF strSize = g.MeasureString(text, fnt);
 
                 Rectangle drawRect = new Rectangle(Resolution.LRMargin, boxVertPos, scWidth - (Resolution.LRMargin * 2), (int)strSize.Height);
 
@@ -191,7 +191,7 @@ namespace Mwunderground
                     using (StringFormat format = new StringFormat())
                     {
                         format.Alignment = StringAlignment.Center;
-                        g.DrawString(tilteStr, fnt, brush, drawRect, format);
+                        g.DrawString(text, fnt, brush, drawRect, format);
                     }
                 }
 
@@ -201,8 +201,8 @@ namespace Mwunderground
             // e-mail
             using (Font fnt = new Font("Tahoma", 7, FontStyle.Bold))
             {
-                string tilteStr = "author@mail.example";
-                SizeF strSize = g.MeasureString(tilteStr, fnt);
+                string text = "author@mail.example";
+                SizeF strSize = g.MeasureString(text, fnt);
 
                 Rectangle drawRect = new Rectangle(Resolution.LRMargin, boxVertPos, scWidth - (Resolution.LRMargin * 2), (int)strSize.Height);
 
@@ -211,7 +211,7 @@ namespace Mwunderground
                     using (StringFormat format = new StringFormat())
                     {
                         format.Alignment = StringAlignment.Center;
-                        g.DrawString(tilteStr, fnt, brush, drawRect, format);
+                        g.DrawString(text, fnt, brush, drawRect, format);
                     }
                 }
 
@@ -221,8 +221,8 @@ namespace Mwunderground
             // License
             using (Font fnt = new Font("Tahoma", 6, FontStyle.Bold))
             {
-                string tilteStr = "Licensed under LGPL";
-                SizeF strSize = g.MeasureString(tilteStr, fnt);
+                string text = "Licensed under LGPL";
+                SizeF strSize = g.MeasureString(text, fnt);
 
                 Rectangle drawRect = new Rectangle(Resolution.LRMargin, boxVertPos, scWidth - (Resolution.LRMargin * 2), (int)strSize.Height);
 
@@ -231,7 +231,7 @@ namespace Mwunderground
                     using (StringFormat format = new StringFormat())
                     {
                         format.Alignment = StringAlignment.Center;
-                        g.DrawString(tilteStr, fnt, brush, drawRect, format);
+                        g.DrawString(text, fnt, brush, drawRect, format);
                     }
                 }
 
@@ -245,8 +245,8 @@ namespace Mwunderground
             // On a 320 px screen it starts at 270, and taller content above would overlap it.
             using (Font fnt = new Font("Tahoma", 5, FontStyle.Bold))
             {
-                string tilteStr = "Data, Icons and Logo provided by: Weather Underground, Inc.";
-                SizeF strSize = g.MeasureString(tilteStr, fnt);
+                string text = "Data, Icons and Logo provided by: Weather Underground, Inc.";
+                SizeF strSize = g.MeasureString(text, fnt);
 
                 Rectangle drawRect = new Rectangle(Resolution.LRMargin, (scHeight - 50), scWidth - (Resolution.LRMargin * 2), (int)strSize.Height);
 
@@ -255,7 +255,7 @@ namespace Mwunderground
                     using (StringFormat format = new StringFormat())
                     {
                         format.Alignment = StringAlignment.Center;
-                        g.DrawString(tilteStr, fnt, brush, drawRect, format);
+                        g.DrawString(text, fnt, brush, drawRect, format);
                     }
                 }
 
@@ -266,8 +266,8 @@ namespace Mwunderground
             // Weather Underground URL
             using (Font fnt = new Font("Tahoma", 5, FontStyle.Bold))
             {
-                string tilteStr = "http://www.wunderground.com/";
-                SizeF strSize = g.MeasureString(tilteStr, fnt);
+                string text = "http://www.wunderground.com/";
+                SizeF strSize = g.MeasureString(text, fnt);
 
                 Rectangle drawRect = new Rectangle(Resolution.LRMargin, boxVertPos, scWidth - (Resolution.LRMargin * 2), (int)strSize.Height);
 
@@ -276,7 +276,7 @@ namespace Mwunderground
                     using (StringFormat format = new StringFormat())
                     {
                         format.Alignment = StringAlignment.Center;
-                        g.DrawString(tilteStr, fnt, brush, drawRect, format);
+                        g.DrawString(text, fnt, brush, drawRect, format);
                     }
                 }
             }

@@ -71,12 +71,11 @@ namespace Mwunderground
         private void OnRender(Graphics g)
         {
             GraphicsEx gx = GraphicsEx.FromGraphics(g);
-            // Holds the full screen height, and the fit test below compares against it.
-            int halfscreenheight = Screen.PrimaryScreen.Bounds.Height;
+            int screenheight = Screen.PrimaryScreen.Bounds.Height;
             int clientwidth = Screen.PrimaryScreen.Bounds.Width;
-            int halfheight = halfscreenheight / 2;
+            int halfheight = screenheight / 2;
             int top = 5;
-            int tempappbarheight = 0;
+            int headerheight = 0;
 
             using (Font headerFont = new Font("Tahoma", 11, FontStyle.Bold))
             {
@@ -89,7 +88,7 @@ namespace Mwunderground
                     sf.FormatFlags = StringFormatFlags.LineLimit;
                     g.DrawString("WEATHER ALERTS", headerFont, brush, headerrect, sf);
                 }
-                tempappbarheight = (int)clsizeheader.Height;
+                headerheight = (int)clsizeheader.Height;
                 top = top + (int)clsizeheader.Height + 10;
             }
 
@@ -123,7 +122,7 @@ namespace Mwunderground
 
                     // On overflow, top is rolled back by this attempt's height so the retry
                     // measures from the same starting point.
-                    if (top > halfscreenheight - tempappbarheight && divider < 5)
+                    if (top > screenheight - headerheight && divider < 5)
                     {
                         top = top - newitemyoffset;
                         divider++;
@@ -140,7 +139,7 @@ namespace Mwunderground
                 }
                 break;
             }
-            while ((top + newitemyoffset) > (halfscreenheight - tempappbarheight));
+            while ((top + newitemyoffset) > (screenheight - headerheight));
 
             // Every render moves to the next alert, and OnSenseClick relies on this count.
             alertCount++;

@@ -97,11 +97,11 @@ namespace Mwunderground
                     }
                 }
                 // gpsLocation will be used when enabled. Else will use the last saved location.
-                string gps = "";
-                if (useGPS) gps = gpsLocation;
-                else gps = typedLocation;
+                string location = "";
+                if (useGPS) location = gpsLocation;
+                else location = typedLocation;
 
-                return xmlLocationBase + gps;
+                return xmlLocationBase + location;
             }
         }
         public string urlForecast

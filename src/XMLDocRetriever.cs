@@ -7,13 +7,13 @@ namespace Mwunderground
 	{
 		public static XmlDocument GetXML(String location)
 		{
-			XmlTextReader getReader = new XmlTextReader(location);
+			XmlTextReader reader = new XmlTextReader(location);
 			// With no resolver, the reader does not fetch external DTDs or entities.
-			getReader.XmlResolver = null;
-			XmlDocument qDoc = new XmlDocument();
+			reader.XmlResolver = null;
+			XmlDocument document = new XmlDocument();
 			try
 			{
-				qDoc.Load(getReader);
+				document.Load(reader);
 			}
 			catch (System.Net.WebException er)
 			{
@@ -21,9 +21,9 @@ namespace Mwunderground
 			}
 			finally
 			{
-				getReader.Close();
+				reader.Close();
 			}
-			return qDoc;
+			return document;
 		}
 	}
 }
