@@ -268,7 +268,7 @@ namespace Mwunderground
             }
             // The hour is read on a 0 to 24 clock. Hours 12 to 23 count as PM, and 24 is kept as
             // AM with midnight in mind.
-            if ((int)timeHour / 12 > 0 && timeHour != 24)
+            if (timeHour / 12 > 0 && timeHour != 24)
                 isAM = false;
             // Single-digit minutes get a leading zero, and hours 0, 12 and 24 show as 12. For
             // example, hour 19 and minute 7 give "7:07 PM", and hour 24 with minute 30 gives

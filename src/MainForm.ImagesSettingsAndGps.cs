@@ -110,9 +110,9 @@ namespace Mwunderground
                 currentHumidity.Text = currentData.relative_humidity.ToString() + "%";
                 // Converts mph to km/h and truncates toward zero; 10 mph is 16.09 km/h and shows
                 // as 16.
-                windSpeed.Text = ((int)(( (double)currentData.wind_mph) * 1.609344)).ToString() + " km/h";
+                windSpeed.Text = ((int)(currentData.wind_mph * 1.609344)).ToString() + " km/h";
                 currentWindGusts.Text =
-                    ((int)(((double)currentData.wind_gust_mph) * 1.609344)).ToString() + " km/h";
+                    ((int)(currentData.wind_gust_mph * 1.609344)).ToString() + " km/h";
                 currentDewPoint.Text = currentData.dewpoint_c + "\u00B0" + "C";
                 currentHeatIndex.Text = currentData.heat_index_c + "\u00B0" + "C";
                 currentWindChill.Text = currentData.windchill_c + "\u00B0" + "C";
@@ -255,7 +255,7 @@ namespace Mwunderground
         public Bitmap ResizeBitmap(Bitmap bmp, int nWidth, int nHeight)
         {
             Bitmap result = new Bitmap(nWidth, nHeight);
-            using (Graphics g = Graphics.FromImage((System.Drawing.Image)result))
+            using (Graphics g = Graphics.FromImage(result))
             {
                 g.DrawImage(bmp, new Rectangle(0, 0, nWidth, nHeight),
                  new Rectangle(0, 0, bmp.Width, bmp.Height), GraphicsUnit.Pixel);
@@ -689,7 +689,6 @@ namespace Mwunderground
             //This is important! We want to get proper nuance of typedLocation
             //from server. Ex: Sunnyvale is not valid, so it would get set wrong! So we re-search
             //the typedLocation here to get proper valid value
-            locationData = null;
             locationData = new LocationData(settingsData.urlLocation);
             if (locationData != null && locationData.isInitialized && locationData.locations != null)
             {
@@ -735,7 +734,7 @@ namespace Mwunderground
             {
                 // Only a DNS lookup, so it shows that the name resolves, not that the service
                 // answers. Any exception counts as no connection.
-                IPHostEntry entry = Dns.GetHostEntry("api.wunderground.com");
+                Dns.GetHostEntry("api.wunderground.com");
                 return true;
             }
             catch

@@ -180,11 +180,11 @@ namespace Mwunderground
 					break;
 
 				case "MoreItemLocation":
-					itmMoreLocation_OnClick(Sender as StedySoft.SenseSDK.SensePanelMoreItem);
+					itmMoreLocation_OnClick(Sender);
 					break;
 
 				case "MoreItemStation":
-					itmMoreStation_OnClick(Sender as StedySoft.SenseSDK.SensePanelMoreItem);
+					itmMoreStation_OnClick(Sender);
 					break;
 			}
 		}
@@ -192,9 +192,9 @@ namespace Mwunderground
 		private void itmMoreStation_OnClick(Object Sender)
 		{
 			StedySoft.SenseSDK.SensePanelMoreItem itmMoreStationsFound = (Sender as StedySoft.SenseSDK.SensePanelMoreItem);
-			(Sender as StedySoft.SenseSDK.SensePanelMoreItem).PrimaryText = "Searching...";
-			(Sender as StedySoft.SenseSDK.SensePanelMoreItem).SecondaryText = "";
-			(Sender as StedySoft.SenseSDK.SensePanelMoreItem).Enabled = false;
+			itmMoreStationsFound.PrimaryText = "Searching...";
+			itmMoreStationsFound.SecondaryText = "";
+			itmMoreStationsFound.Enabled = false;
 			this.senseListCtrl.Update();
 
 			if (!CheckIsConnected())
@@ -363,9 +363,9 @@ namespace Mwunderground
 
 			StedySoft.SenseSDK.SensePanelMoreItem itmMoreLocationsFound = (Sender as StedySoft.SenseSDK.SensePanelMoreItem);
 
-				(Sender as StedySoft.SenseSDK.SensePanelMoreItem).PrimaryText = "Searching...";
-				(Sender as StedySoft.SenseSDK.SensePanelMoreItem).SecondaryText = "";
-				(Sender as StedySoft.SenseSDK.SensePanelMoreItem).Enabled = false;			
+				itmMoreLocationsFound.PrimaryText = "Searching...";
+				itmMoreLocationsFound.SecondaryText = "";
+				itmMoreLocationsFound.Enabled = false;			
 				this.senseListCtrl.Update();
 
 				settingsData.typedLocation = itmLoc.Text;

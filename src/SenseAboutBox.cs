@@ -68,7 +68,6 @@ namespace Mwunderground
         {
             int scHeight = Screen.PrimaryScreen.Bounds.Height;
             int scWidth = Screen.PrimaryScreen.Bounds.Width;
-            int vertCenter = (int)(scHeight / 2);
 
             int boxVertPos = 5;
 
@@ -248,7 +247,7 @@ namespace Mwunderground
                 string text = "Data, Icons and Logo provided by: Weather Underground, Inc.";
                 SizeF strSize = g.MeasureString(text, fnt);
 
-                Rectangle drawRect = new Rectangle(Resolution.LRMargin, (scHeight - 50), scWidth - (Resolution.LRMargin * 2), (int)strSize.Height);
+                Rectangle drawRect = new Rectangle(Resolution.LRMargin, boxVertPos, scWidth - (Resolution.LRMargin * 2), (int)strSize.Height);
 
                 using (Brush brush = new SolidBrush(Color.White))
                 {

@@ -73,13 +73,12 @@ namespace Mwunderground
             GraphicsEx gx = GraphicsEx.FromGraphics(g);
             int screenheight = Screen.PrimaryScreen.Bounds.Height;
             int clientwidth = Screen.PrimaryScreen.Bounds.Width;
-            int halfheight = screenheight / 2;
             int top = 5;
             int headerheight = 0;
 
             using (Font headerFont = new Font("Tahoma", 11, FontStyle.Bold))
             {
-                SizeF clsizeheader = gx.MeasureString("WEATHER ALERTS", new FontEx(headerFont.Name, headerFont.Size, headerFont.Style), Screen.PrimaryScreen.Bounds.Width);
+                SizeF clsizeheader = gx.MeasureString("WEATHER ALERTS", new FontEx(headerFont.Name, headerFont.Size, headerFont.Style), clientwidth);
                 Rectangle headerrect = new Rectangle(Resolution.LRMargin, top, clientwidth - 2 * Resolution.LRMargin, (int)clsizeheader.Height);
                 using (Brush brush = new SolidBrush(Color.White))
                 using (StringFormat sf = new StringFormat())
@@ -109,13 +108,13 @@ namespace Mwunderground
                 using (Font messFont = new Font("Tahoma", 7 - divider, FontStyle.Bold))
                 {
                     string description = a.description;
-                    SizeF descriptionSize = gx.MeasureString(description, new FontEx(descFont.Name, descFont.Size, descFont.Style), Screen.PrimaryScreen.Bounds.Width);
+                    SizeF descriptionSize = gx.MeasureString(description, new FontEx(descFont.Name, descFont.Size, descFont.Style), clientwidth);
                     Rectangle descriptionRect = new Rectangle(Resolution.LRMargin, top, clientwidth - 2 * Resolution.LRMargin, (int)descriptionSize.Height);
                     top = top + (int)descriptionSize.Height + 5;
                     newitemyoffset = newitemyoffset + (int)descriptionSize.Height + 5;
 
                     string message = a.message;
-                    SizeF messageSize = gx.MeasureString(message, new FontEx(messFont.Name, messFont.Size, messFont.Style), Screen.PrimaryScreen.Bounds.Width);
+                    SizeF messageSize = gx.MeasureString(message, new FontEx(messFont.Name, messFont.Size, messFont.Style), clientwidth);
                     Rectangle messageRect = new Rectangle(Resolution.LRMargin, top, clientwidth - 2 * Resolution.LRMargin, (int)messageSize.Height);
                     top = top + (int)messageSize.Height;
                     newitemyoffset = newitemyoffset + (int)messageSize.Height;
