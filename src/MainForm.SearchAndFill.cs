@@ -624,7 +624,7 @@ namespace Mwunderground
 
 			String s2u2FormatUnparsed = settingsData.s2u2Format;
 			bool isCurrentFormat = false;
-			String str = "";
+			String userWeather = "";
 
 			// The user's format is split on '|' and must have 3 or 4 parts. Part 0 is the kind
 			// ("C" selects the current-conditions form), and in part 1 *NUMBER* is replaced by the
@@ -664,10 +664,10 @@ namespace Mwunderground
 				isCurrentFormat = true;
 			}
 
-			str += s2u2Format[0];
+			userWeather += s2u2Format[0];
 
 			s2u2Format[1] = s2u2Format[1].Replace("*NUMBER*", GetS2U2IconNumber());
-			str += "|" + s2u2Format[1];
+			userWeather += "|" + s2u2Format[1];
 
 			// In the 4-part non-"C" form, the text of parts 2 and 3 is dropped and day 0's high
 			// and low are written instead. With metric, "F|w*NUMBER*|a|b" becomes for example
@@ -679,13 +679,13 @@ namespace Mwunderground
 				//Low 
 				if (settingsData.useMetric)
 				{
-					str += "|" + forecastData.forecastDays[0].high_c;
-					str += "|" + forecastData.forecastDays[0].low_c;
+					userWeather += "|" + forecastData.forecastDays[0].high_c;
+					userWeather += "|" + forecastData.forecastDays[0].low_c;
 				}
 				else
 				{
-					str += "|" + forecastData.forecastDays[0].high_f;
-					str += "|" + forecastData.forecastDays[0].low_f;
+					userWeather += "|" + forecastData.forecastDays[0].high_f;
+					userWeather += "|" + forecastData.forecastDays[0].low_f;
 				}
 			}
 			else if (s2u2Format.Length == 3)
@@ -765,11 +765,11 @@ namespace Mwunderground
 					#endregion
 					#endregion
 
-					str += "|" + s2u2Format[2];
+					userWeather += "|" + s2u2Format[2];
 				}
 			}
 
-			SettingsData.SaveS2U2UserWeather(str);
+			SettingsData.SaveS2U2UserWeather(userWeather);
 			#endregion
 		}
 

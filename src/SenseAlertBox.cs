@@ -78,8 +78,8 @@ namespace Mwunderground
 
             using (Font headerFont = new Font("Tahoma", 11, FontStyle.Bold))
             {
-                SizeF clsizeheader = gx.MeasureString("WEATHER ALERTS", new FontEx(headerFont.Name, headerFont.Size, headerFont.Style), clientwidth);
-                Rectangle headerrect = new Rectangle(Resolution.LRMargin, top, clientwidth - 2 * Resolution.LRMargin, (int)clsizeheader.Height);
+                SizeF headersize = gx.MeasureString("WEATHER ALERTS", new FontEx(headerFont.Name, headerFont.Size, headerFont.Style), clientwidth);
+                Rectangle headerrect = new Rectangle(Resolution.LRMargin, top, clientwidth - 2 * Resolution.LRMargin, (int)headersize.Height);
                 using (Brush brush = new SolidBrush(Color.White))
                 using (StringFormat sf = new StringFormat())
                 {
@@ -87,8 +87,8 @@ namespace Mwunderground
                     sf.FormatFlags = StringFormatFlags.LineLimit;
                     g.DrawString("WEATHER ALERTS", headerFont, brush, headerrect, sf);
                 }
-                headerheight = (int)clsizeheader.Height;
-                top = top + (int)clsizeheader.Height + 10;
+                headerheight = (int)headersize.Height;
+                top = top + (int)headersize.Height + 10;
             }
 
             // Requires at least one alert. An empty list makes this index throw.
