@@ -273,10 +273,11 @@ namespace Mwunderground
             // Single-digit minutes get a leading zero, and hours 0, 12 and 24 show as 12. For
             // example, hour 19 and minute 7 give "7:07 PM", and hour 24 with minute 30 gives
             // "12:30 AM".
+            int clockHour = timeHour % 12 == 0 ? 12 : timeHour % 12;
             if (timeMinute < 10)
-                s = (timeHour % 12 == 0 ? 12 : timeHour % 12) + ":0" + timeMinute;
+                s = clockHour + ":0" + timeMinute;
             else
-                s = (timeHour % 12 == 0 ? 12 : timeHour % 12) + ":" + timeMinute;
+                s = clockHour + ":" + timeMinute;
 
             if (isAM)
                 s += " AM";
